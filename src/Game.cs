@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Game : MonoBehaviour
+{
+    public static Game main;
+
+    protected void Awake()
+    {
+        main = this;
+    }
+}
