@@ -120,7 +120,7 @@ public class Program
     public static string Cell(int r, int c)
     {
         SkinsItem si = rows[r];
-        return string.Format("{0}{1} {2}{3} {4}", On(si.imgBalls[c]) ? si.imgBalls[c].sprite.name : "-", On(si.imgSelects[c]) ? "*" : "",
+        return string.Format("{0}{1} {2}{3} {4}", On(si.imgBalls[c]) && si.imgBalls[c].sprite != null ? si.imgBalls[c].sprite.name : "-", On(si.imgSelects[c]) ? "*" : "",
             si.labCounts[c].text, On(si.imgMvs[c]) ? "video" : "", Hex(si.imgBottoms[c].color));
     }
 

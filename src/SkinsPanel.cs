@@ -50,11 +50,11 @@ public class SkinsPanel : BasePanel
 
         //定位到选中皮肤frame
         int idx = 0;
-        // Picks the row that contains curSkin, e.g. curSkin 7 gives row 2. If no index matches, it
+        // Picks the row that contains curSkin, e.g. curSkin 7 gives row 2. If no code matches, it
         // stays on row 0.
         for (int i = 0; i < DotSkins.DotSkinInfos.Count; i++)
         {
-            if (i == GameUser.Instance.curSkin)
+            if (DotSkins.DotSkinInfos[i].skinCode == GameUser.Instance.curSkin)
             {
                 idx = i / 3;
                 break;
