@@ -27,16 +27,16 @@ public sealed class DotSkins
     public static void Init()
     {
         instance.dotSkinInfos.Clear();
-        List<List<string>> books = CSVReader.ReadCSVData("binaryData/dotskins", 0);
-        for (int i = 1; i < books.Count; i++)
+        List<List<string>> rows = CSVReader.ReadCSVData("binaryData/dotskins", 0);
+        for (int i = 1; i < rows.Count; i++)
         {
             DotSkinInfo di = new DotSkinInfo();
-            di.skinCode = (int)float.Parse(books[i][0]);
-            di.skinType = (DotSkinInfo.SkinSellType)(int)float.Parse(books[i][1]);
-            di.spendSkills = (int)float.Parse(books[i][2]);
-            di.acceptTrail = int.Parse(books[i][3]) == 1;
-            ColorUtility.TryParseHtmlString(books[i][4], out di.trailColor);
-            di.trailWidth = float.Parse(books[i][5]);
+            di.skinCode = (int)float.Parse(rows[i][0]);
+            di.skinType = (DotSkinInfo.SkinSellType)(int)float.Parse(rows[i][1]);
+            di.spendSkills = (int)float.Parse(rows[i][2]);
+            di.acceptTrail = int.Parse(rows[i][3]) == 1;
+            ColorUtility.TryParseHtmlString(rows[i][4], out di.trailColor);
+            di.trailWidth = float.Parse(rows[i][5]);
             instance.dotSkinInfos.Add(di);
         }
     }
